@@ -22,10 +22,14 @@ namespace Gps {
 		public void serialHandler(object sender, SerialDataReceivedEventArgs e) {
 			try {
 				string line = readLine();
+				// A line read after the handler was cleared has nowhere to go.
+				LineHandler handler = lineHandler;
+				if (handler == null)
+					return;
 				if (control == null)
-					lineHandler(line);
+					handler(line);
 				else
-					control.Invoke(lineHandler, new object[] { line });
+					control.Invoke(handler, new object[] { line });
 			} catch (Exception ex) {
 				MessageBox.Show(ex.ToString());
 			}
