@@ -107,6 +107,7 @@ namespace Gps
             this.Deactivate += new System.EventHandler(this.FormApple_Deactivate);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.FormApple_Paint);
             this.Closed += new System.EventHandler(this.FormApple_Closed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormApple_FormClosing);
             this.Activated += new System.EventHandler(this.FormApple_Activated);
             this.KeyDown += new KeyEventHandler(FormApple_KeyDown);
             this.Load += new System.EventHandler(this.FormApple_Load);

@@ -339,6 +339,15 @@ namespace Gps
             FormApple_Deactivate(sender, e);
         }
 
+        private void FormApple_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The close box takes the same path but keeps the window, so FormMain can show it
+            // again for a new game. Application.Exit still closes it.
+            if (e.CloseReason != CloseReason.UserClosing) return;
+            e.Cancel = true;
+            FormApple_Closed(sender, e);
+        }
+
         private void labelOutput_ParentChanged_1(object sender, EventArgs e)
         {
         }

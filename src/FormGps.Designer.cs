@@ -107,6 +107,7 @@ namespace Gps
             this.Name = "FormGps";
             this.Text = "FormGps";
             this.Deactivate += new System.EventHandler(this.FormGps_Deactivate);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormGps_FormClosing);
             this.Activated += new System.EventHandler(this.FormGps_Activated);
             this.Load += new System.EventHandler(this.FormGps_Load);
             this.ResumeLayout(false);

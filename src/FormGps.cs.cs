@@ -117,5 +117,14 @@ namespace Gps
             this.Hide();
             Program.formMain.Show();
         }
+
+        private void FormGps_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The close box takes the same path as losing focus but keeps the window, so FormMain
+            // can show it again. Application.Exit still closes it.
+            if (e.CloseReason != CloseReason.UserClosing) return;
+            e.Cancel = true;
+            FormGps_Deactivate(sender, e);
+        }
     }
 }
