@@ -89,8 +89,9 @@ namespace Gps {
 			newPort.ReadTimeout = -1;
 			newPort.DataReceived += new SerialDataReceivedEventHandler(serialHandler);
 			newPort.ErrorReceived += new SerialErrorReceivedEventHandler(errorHandler);
-			newPort.Open();
+			// Set before Open, since a line can arrive and be read as soon as the port opens.
 			gpsPort = newPort;
+			newPort.Open();
 			gpsPortStr = portStr;
 		}
 
