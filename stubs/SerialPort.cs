@@ -65,11 +65,11 @@ namespace System.IO.Ports {
 				int count;
 				while ((count = device.Read(bytes, 0, bytes.Length)) > 0) {
 					string text = Encoding.ASCII.GetString(bytes, 0, count);
+					lock (buffer) {
+						buffer.Append(text);
+						Monitor.PulseAll(buffer);
+					}
 					foreach (char c in text) {
-						lock (buffer) {
-							buffer.Append(c);
-							Monitor.PulseAll(buffer);
-						}
 						SerialDataReceivedEventHandler handler = DataReceived;
 						// The event arguments have no public constructor, and the program's
 						// handler does not read them.
