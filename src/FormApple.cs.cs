@@ -272,20 +272,20 @@ namespace Gps
                         GpsSimulator gpsSimulator = (GpsSimulator)gps;
                         gpsSimulator.setXY(centerX, centerY);
                     }
-                    // Set after startGame, so the person is moved and apples are checked from this
-                    // same record onward.
+                    // Set after startGame, so apples are checked from this same record onward.
                     isGameStarted = true;
                 }
                 if (isGpsLocated) // 只要有人 不論遊戲開始沒
                 {
+                    // The person is moved to the new fix before it is shown and before the pickup
+                    // check.
+                    people.x = record.x;
+                    people.y = record.y;  // 修改本來位置
                     labelGpsData.Text = string.Format("目前座標：{0:F4} , {1:F4}", people.x, people.y);
                     ShowImageObj(people);
                 }
                 if (isGameStarted)
                 {
-                    // The person is moved to the new fix before the pickup check.
-                    people.x = record.x;
-                    people.y = record.y;  // 修改本來位置
                     // 判斷是否有蘋果要被吃掉
                     for (int i = 0; i < APPLES_SIZE; i++)
                     {

@@ -40,6 +40,7 @@ namespace Gps.Tests
             Assert.Equal("中心座標：0000.0000 , 0000.0000", game.Controls["labelCenterXY"].Text);
 
             game.gpsLineHandler(Fix(12131.2, 2501.5));
+            Assert.Equal("目前座標：12131.2000 , 2501.5000", game.Controls["labelGpsData"].Text);
             game.gpsLineHandler(Fix(12131.3, 2501.6));
             Assert.Equal("中心座標：12131.2000 , 2501.5000", game.Controls["labelCenterXY"].Text);
         }
