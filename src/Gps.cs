@@ -164,7 +164,7 @@ namespace Gps {
 			string yd = "E";
 			if (x < 0)
 				yd = "W";
-			string ts = String.Format("{0:##}{1:##}{2:##.##}", dt.Hour, dt.Minute, dt.Second);
+			string ts = String.Format("{0:00}{1:00}{2:00.##}", dt.Hour, dt.Minute, dt.Second);
 			string ls = String.Format("{0:F4}," + xd + ",{1:F4}," + yd, 
 				Math.Abs(y), Math.Abs(x));
 			string s = "$GPGGA,"+ts+","+ls+",1,08,0.9,545.4,M,46.9,M,,*47";
