@@ -141,7 +141,10 @@ namespace Gps {
 		}
 
 		public void timerHandler(object o) {
-			serialHandler(o, null);
+			// One tick at a time: a tick waits in Invoke while the next one starts, and Random and
+			// lastX, lastY are not safe to share between them.
+			lock (random)
+				serialHandler(o, null);
 		}
 
 		public void setXY(double x, double y) {
