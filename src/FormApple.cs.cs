@@ -431,6 +431,9 @@ namespace Gps
                 // along the top.
                 g.DrawString(ps + "", drawFont, drawBrush, (float)0x0 , y);
             }
+            retanglePen.Dispose();
+            drawFont.Dispose();
+            drawBrush.Dispose();
         }
    }
 }
