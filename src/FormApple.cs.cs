@@ -239,6 +239,8 @@ namespace Gps
         {
             // Set first, so any line still arriving returns at the top of gpsLineHandler.
             isGameEnd = true;
+            // Stops the waiting dots if the game ends before the first fix.
+            timerLocating.Enabled = false;
             // The handler is cleared before the receiver is stopped, so no further lines reach
             // this form.
             gps.setControlLineHandler(this, null);
