@@ -49,13 +49,13 @@ namespace Gps
         {
             // setMode must come before Show, because the game window starts a new game when it
             // activates and reads the mode at that moment.
-            formApple.setMode(1);
+            formApple.setMode(FormApple.REAL_MODE);
             formApple.Show();
         }
 
         private void appleGameSimulation()
         {
-            formApple.setMode(2);
+            formApple.setMode(FormApple.SIMULATION_MODE);
             formApple.Show();
         }
 
