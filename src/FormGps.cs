@@ -30,7 +30,6 @@ namespace Gps
 
         private void comboBoxGpsPort_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int id = comboBoxGpsPort.SelectedIndex;
             string port = comboBoxGpsPort.SelectedItem.ToString();
             gps.setPort(port);
             labelOutput.Text = "GPS port : " + gps.getPort();
