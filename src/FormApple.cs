@@ -164,8 +164,7 @@ namespace Gps
             double xp = (x - gpsWindow.x) / gpsWindow.width;
             // The 16-pixel margin is half an icon. With a form width of 240 and xp = 0.5, the
             // result is 16 + 0.5 × 208 = 120.
-            int px = (int)(16 + xp * (this.Bounds.Width - iconSize));
-            return px;
+            return (int)(16 + xp * (this.Bounds.Width - iconSize));
         }
 
         /** 將 Y 座標轉成螢幕座標 **/
@@ -174,8 +173,7 @@ namespace Gps
             double yp = (y - gpsWindow.y) / gpsWindow.height;
             // Flipped because screen y grows downward. If labelGpsData's top is at 231, then yp =
             // 1 maps to 16 and yp = 0 maps to 16 + 199 = 215.
-            int py = (int)(16 + (1 - yp) * (this.labelGpsData.Location.Y - iconSize));
-            return py;
+            return (int)(16 + (1 - yp) * (this.labelGpsData.Location.Y - iconSize));
         }
 
         private bool isAppleNearPeople(int i)
@@ -184,8 +182,8 @@ namespace Gps
             double dY = Math.Abs(people.y - apples[i].y);
             // The coordinate span of one icon width: 32 / 240 × 0.05 ≈ 0.0067. Both axes use it,
             // so the test area is a square.
-            double valve = ((double)iconSize) / (double)this.Bounds.Width * gpsWindow.width;
-            if (dX < valve && dY < valve) // 人距離蘋果 < 32 pixel，此處判斷可能要改為距離 （人和蘋果重疊
+            double threshold = (double)iconSize / this.Bounds.Width * gpsWindow.width;
+            if (dX < threshold && dY < threshold) // 人距離蘋果 < 32 pixel，此處判斷可能要改為距離 （人和蘋果重疊
                 return true;
             else
                 return false;
@@ -417,7 +415,7 @@ namespace Gps
                 // Shows the fractional part to two decimals followed by a 0. For example, 0.47
                 // becomes ".470" and 0.4 becomes ".40".
                 String ps = String.Format("{0:.##}0", pp);  // 除非用科學符號，不然.0001、.00026描述。
-                g.DrawString(ps + "", drawFont, drawBrush, x , 0);
+                g.DrawString(ps, drawFont, drawBrush, x , 0);
             }
 
             for (double vy = 0; vy < gpsWindow.width; vy += 0.01)
@@ -431,7 +429,7 @@ namespace Gps
                 String ps = String.Format("{0:.##}0", pp);  // 除非用科學符號，不然.0001、.00026描述。
                 // Row labels are drawn at the left edge, and the column labels above are drawn
                 // along the top.
-                g.DrawString(ps + "", drawFont, drawBrush, (float)0x0 , y);
+                g.DrawString(ps, drawFont, drawBrush, 0 , y);
             }
             retanglePen.Dispose();
             drawFont.Dispose();
